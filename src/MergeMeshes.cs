@@ -1,0 +1,13 @@
+using UnityEngine;
+using VacuumShaders.TerrainToMesh;
+
+public class MergeMeshes : MonoBehaviour {
+
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}

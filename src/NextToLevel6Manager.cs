@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NextToLevel6Manager : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}
