@@ -29,16 +29,18 @@ public class DayOrNight : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Does not update CheckDayOrNight, so a reload goes back to the stored choice.
+	/// Stores the choice in CheckDayOrNight, so a reload keeps it.
 	/// </summary>
 	public void Day()
 	{
 		DayLight.SetActive (true);
 		NightLight.SetActive (false);
+		CheckDayOrNight = 0;
 	}
 	public void Night()
 	{
 		DayLight.SetActive (false);
 		NightLight.SetActive (true);
+		CheckDayOrNight = 1;
 	}
 }

@@ -53,6 +53,7 @@ public class GameManager : MonoBehaviour
 			CarParker2.SetActive (false);
 			CarParker3.SetActive (false);
 			CarParker4.SetActive (false);
+			ShowBigSlider = 0;
 		}
 		if (StageComplete.CheckCarParking == 1) {
 			CarParker1.SetActive (false);
@@ -65,7 +66,6 @@ public class GameManager : MonoBehaviour
 			CarParker2.SetActive (false);
 			CarParker3.SetActive (true);
 			CarParker4.SetActive (false);
-			// Nothing in this class sets ShowBigSlider back to 0.
 			ShowBigSlider = 1;
 		}
 		if (StageComplete.CheckCarParking == 4 || StageComplete.CheckCarParking == 5) {
