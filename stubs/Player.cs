@@ -89,8 +89,8 @@ namespace UnityEngine
         // physics do; one that returns IEnumerator runs as a coroutine. False when none has it.
         public static bool Send(GameObject target, string name, object value)
         {
-            bool received = false;
             if (!target.activeInHierarchy) return false;
+            bool received = false;
             foreach (var b in target.components.OfType<MonoBehaviour>().ToList())
                 if (Method(b.GetType(), name) != null)
                 {

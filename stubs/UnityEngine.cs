@@ -64,11 +64,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public T GetComponentInParent<T>() where T : Component => GetComponent<T>() ?? transform.parent?.GetComponentInParent<T>();
 
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            if (!Player.Send(gameObject, methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Console.WriteLine("SendMessage " + methodName + " has no receiver on " + gameObject.name);
-        }
+        public void SendMessage(string methodName, object value, SendMessageOptions options) => Player.Send(gameObject, methodName, value);
 
         public static implicit operator bool(Component component) => component is not null;
     }
@@ -146,7 +142,7 @@ namespace UnityEngine
         public AddComponentMenu(string menuName) { }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { DontRequireReceiver }
 
     public enum KeyCode { E, R, Escape }
 
