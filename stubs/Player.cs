@@ -86,18 +86,12 @@ namespace UnityEngine
         }
 
         // Calls the named method on each script of an active object, as SendMessage and the
-        // physics do; one that returns IEnumerator runs as a coroutine. False when none has it.
-        public static bool Send(GameObject target, string name, object value)
+        // physics do; one that returns IEnumerator runs as a coroutine.
+        public static void Send(GameObject target, string name, object value)
         {
-            if (!target.activeInHierarchy) return false;
-            bool received = false;
+            if (!target.activeInHierarchy) return;
             foreach (var b in target.components.OfType<MonoBehaviour>().ToList())
-                if (Method(b.GetType(), name) != null)
-                {
-                    received = true;
-                    if (Call(b, name, value) is IEnumerator steps) StartCoroutine(b, steps);
-                }
-            return received;
+                if (Call(b, name, value) is IEnumerator steps) StartCoroutine(b, steps);
         }
 
         // Calls a method as the engine does: an exception is printed and the frame goes on.
