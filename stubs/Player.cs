@@ -54,7 +54,7 @@ namespace UnityEngine
                 if (IsLive(b)) Call(b, "Update", null);
             foreach (var r in routines.ToList())
             {
-                if (r.frame == frameCount || !routines.Contains(r)) continue;
+                if (r.frame == frameCount) continue;
                 r.wait -= Time.deltaTime;
                 if (r.wait <= 1e-6) Step(r);
             }
