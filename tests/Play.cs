@@ -63,6 +63,15 @@ public abstract class Play : IDisposable
     protected static bool Drives(string car) => C<RCCCarControllerV2>(car).enabled;
     protected static bool Free(string rigidbody) => !C<Rigidbody>(rigidbody).isKinematic;
 
+    // A stage completed: its key saved, the next stage set, the panel shown, the game paused.
+    protected static void Completed(string key, int nextStage, string panel)
+    {
+        Assert.Equal(1, PlayerPrefs.GetInt(key));
+        Assert.Equal(nextStage, StageComplete.CheckStage);
+        Assert.True(Shown(panel));
+        Assert.Equal(0, Time.timeScale);
+    }
+
     protected static void Pose(string name, Vector3 position, float yaw)
     {
         var t = O(name).transform;

@@ -59,12 +59,9 @@ public class StageTests : Play
             Run("load 2", "wait 0.1");
             Printed();
             Run("enter StageComplete Completer1");
-            Assert.Equal(1, PlayerPrefs.GetInt(key));
-            Assert.Equal(stage + 1, StageComplete.CheckStage);
-            Assert.True(Shown("Menupanal"));
+            Completed(key, stage + 1, "Menupanal");
             Assert.False(Shown("Completer") || Shown("Completer1"));
             Assert.Equal(new[] { "ad shown: interstitial", "ad shown: top center banner", "ad shown: bottom left banner" }, Printed());
-            Assert.Equal(0, Time.timeScale);
         }
     }
 
@@ -153,10 +150,7 @@ public class StageTests : Play
         Run("enter StageComplete CarParker2", "wait 0.68");
         Assert.False(Shown("Menupanal"));
         Run("wait 0.04");
-        Assert.True(Shown("Menupanal"));
-        Assert.Equal(1, PlayerPrefs.GetInt("S7"));
-        Assert.Equal(7, StageComplete.CheckStage);
-        Assert.Equal(0, Time.timeScale);
+        Completed("S7", 7, "Menupanal");
     }
 
     [Fact]
@@ -197,11 +191,8 @@ public class StageTests : Play
         Assert.True(Shown("TParker") && Shown("TruckArrow"));
         Assert.False(Shown("TParkerForCars"));
         Run("enter TruckParker TruckParker");
-        Assert.Equal(1, PlayerPrefs.GetInt("S3"));
-        Assert.Equal(3, StageComplete.CheckStage);
-        Assert.True(Shown("Menupanal"));
+        Completed("S3", 3, "Menupanal");
         Assert.False(Shown("TParker"));
-        Assert.Equal(0, Time.timeScale);
 
         StageComplete.CheckStage = 7;
         Run("load 2", "wait 0.1");

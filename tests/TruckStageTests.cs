@@ -85,11 +85,8 @@ public class TruckStageTests : Play
 
         CarControll.CarCounter = 3;
         Run("enter TruckCollider Truck");
-        Assert.Equal(1, PlayerPrefs.GetInt("S10"));
-        Assert.Equal(10, StageComplete.CheckStage);
-        Assert.True(Shown("MainCanvas"));
+        Completed("S10", 10, "MainCanvas");
         Assert.False(Shown("TruckParkerBox"));
-        Assert.Equal(0, Time.timeScale);
     }
 
     [Fact]
@@ -107,9 +104,7 @@ public class TruckStageTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("S13"));
         Assert.False(Shown("MainCanvas"));
         Run("enter TruckCollider Truck");
-        Assert.Equal(1, PlayerPrefs.GetInt("S13"));
-        Assert.Equal(13, StageComplete.CheckStage);
-        Assert.True(Shown("MainCanvas"));
+        Completed("S13", 13, "MainCanvas");
     }
 
     [Fact]
@@ -128,10 +123,7 @@ public class TruckStageTests : Play
 
         Run("enter CarControll Car04");
         Assert.Equal(4, CarControll.CarCounter);
-        Assert.Equal(1, PlayerPrefs.GetInt("S11"));
-        Assert.Equal(11, StageComplete.CheckStage);
-        Assert.True(Shown("MainCanvas"));
-        Assert.Equal(0, Time.timeScale);
+        Completed("S11", 11, "MainCanvas");
     }
 
     [Fact]
