@@ -70,7 +70,8 @@ public static class Commands
                 else if (Find(words[1]) is GameObject shown) ShowObject(shown);
                 return;
             case "load":
-                if (Player.Scenes.ContainsKey(int.Parse(words[1]))) Player.Load(int.Parse(words[1]));
+                int scene = int.Parse(words[1]);
+                if (Player.Scenes.ContainsKey(scene)) Player.Load(scene);
                 else Console.WriteLine("unknown scene: " + words[1]);
                 return;
             default:
