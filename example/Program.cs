@@ -1,6 +1,6 @@
 // The start: does the player's part and no more. It registers the four scenes, opens scene 0 and
-// runs the typed commands of ../shared/SCOPE.md from standard input, one a line, until quit or
-// the end of input.
+// runs the typed commands that README.md lists from standard input, one a line, until quit or the
+// end of input.
 using System;
 using UnityEngine;
 

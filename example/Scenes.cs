@@ -1,6 +1,7 @@
 // Builds each scene from its scripts on load, as a scene file would hold them: each script on an
 // object named after its class, each public reference field bound to the scene's object of the
 // field's name (made where absent, with the field's component added), three objects an array.
+// GameManager's pause menu and first-run info are held hidden until its scripts show them.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -61,11 +62,17 @@ public static class Scenes
                     array.SetValue(Bind(name + i, type), i);
                 field.SetValue(script, array);
             }
+        foreach (var manager in placed.OfType<GameManager>())
+        {
+            manager.PauseMenu.SetActive(false);
+            manager.EngineInfo.SetActive(false);
+        }
     }
 
     static string ObjectName(int scene, Component script, string field)
     {
         if (script is TruckParker && field == "MenuPanal") return "Menupanal";
+        if (script is TruckParker && (field == "LightBlueCar" || field == "YellowCar")) return "TruckParker." + field;
         if (scene == 3 && script is GameManager && field.StartsWith("CarParker")) return "GameManager." + field;
         return field;
     }

@@ -179,6 +179,7 @@ public class GameManager : MonoBehaviour
 
 		// Only the parking step is reset. The stage and the other statics keep their values.
 		StageComplete.CheckCarParking = 0;
+		Time.timeScale = 1f;
 
 		Application.LoadLevel (0);
 

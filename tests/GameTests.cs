@@ -18,6 +18,7 @@ public class GameTests : Play
 
         Run("load 3", "wait 0.02");
         Assert.Equal(1, Time.timeScale);
+        Assert.False(Shown("EngineInfo") || Shown("PauseMenu"));
     }
 
     [Fact]
@@ -80,17 +81,21 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void B4_MainMenu_OpensTheMenuWithTheParkingStepReset()
+    public void B4_MainMenu_FromThePauseMenuOpensAMenuThatLoadsStages()
     {
         StageComplete.CheckStage = 6;
         StageComplete.CheckCarParking = 4;
-        Run("load 2");
+        Run("load 2", "click GameManager.Puase");
         Printed();
         Run("click GameManager.MainMenu");
         Assert.Equal(new[] { "ad removed: top center banner", "ad removed: bottom left banner", "ad shown: top center banner" }, Printed());
         Assert.Equal(0, StageComplete.CheckCarParking);
         Assert.Equal(6, StageComplete.CheckStage);
         Assert.Equal(0, Player.Scene);
+
+        Run("click MenuManager.Stage1", "wait 2.1");
+        Assert.Equal(2, Player.Scene);
+        Assert.Equal(0, StageComplete.CheckStage);
     }
 
     [Fact]

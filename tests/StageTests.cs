@@ -14,14 +14,13 @@ public class StageTests : Play
     };
 
     // Only this car drives: its controller and camera config on, its rigidbody free, its camera
-    // shown; every other car hidden or frozen. (TruckParker, bound to the same light blue and
-    // yellow cars, hides them in stages 4 and 6.)
+    // shown, as is the car itself; every other car hidden or frozen.
     static void OnlyDrives(string driver)
     {
         foreach (var (car, rb, cam) in cars)
             if (car == driver)
             {
-                Assert.True(Drives(car) && C<RCCCarCameraConfig>(car).enabled && Free(rb) && Shown(cam), car + " drives");
+                Assert.True(Shown(car) && Drives(car) && C<RCCCarCameraConfig>(car).enabled && Free(rb) && Shown(cam), car + " drives");
             }
             else
             {
@@ -225,10 +224,10 @@ public class StageTests : Play
         StageComplete.CheckStage = 4;
         TruckParker.ShowCars = 1;
         Run("load 2", "wait 0.1");
-        Assert.False(Shown("YellowCar") && Shown("LightBlueCar"));
+        Assert.False(Shown("TruckParker.YellowCar") || Shown("TruckParker.LightBlueCar"));
         StageComplete.CheckStage = 5;
         Run("load 2", "wait 0.1");
-        Assert.True(Shown("YellowCar") && Shown("LightBlueCar"));
+        Assert.True(Shown("TruckParker.YellowCar") && Shown("TruckParker.LightBlueCar"));
         Pose("TParker", new Vector3(-90, 1, -42.4f), -90);
 
         StageComplete.CheckStage = 6;
