@@ -223,13 +223,6 @@ public class CarControll : MonoBehaviour {
 					CarParker1.SetActive (false);
 					CarParker3.SetActive (true);
 					CameraSwitch.StopCalling = 0;
-					// Stage 14 saves no unlock key. It only sets CheckStage to 0 before the
-					// completion screen.
-					if (StageComplete.CheckStage==14) {
-						StageComplete.CheckStage = 0;
-					}
-					MainCanvas.SetActive (true);
-					Time.timeScale = 0f;
 				}
 				if (CarCounter == 3) {
 					CameraSwitch.CameraSwitchCounter = 3;
@@ -240,6 +233,8 @@ public class CarControll : MonoBehaviour {
 				}
 				if (CarCounter == 4) {
 					CameraSwitch.StopCalling = 0;
+					// Stage 14 saves no unlock key. It only sets CheckStage to 0 before the
+					// completion screen.
 					if (StageComplete.CheckStage==14) {
 						StageComplete.CheckStage = 0;
 					}

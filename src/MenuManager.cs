@@ -257,6 +257,7 @@ public class MenuManager : MonoBehaviour {
 	public void Stage2()
 	{
 		if (PlayerPrefs.GetInt ("S1") == 1) {
+			StageComplete.CheckParker = 0;
 			StageComplete.CheckStage = 1;
 			Stages.SetActive (false);
 			LoadingText.SetActive (true);
@@ -340,6 +341,7 @@ public class MenuManager : MonoBehaviour {
 	public void Stage9()
 	{
 		if (PlayerPrefs.GetInt ("S8") == 1) {
+			StageComplete.CheckParker = 0;
 			BtnClick.Play ();
 			StageComplete.CheckStage = 8;
 			Stages.SetActive (false);
@@ -351,6 +353,7 @@ public class MenuManager : MonoBehaviour {
 	public void Stage10()
 	{
 		if (PlayerPrefs.GetInt ("S9") == 1) {
+			CarControll.CarCounter = 0;
 			CameraSwitch.StopCalling = 0;
 			StageComplete.CheckStage = 9;
 			BtnClick.Play ();

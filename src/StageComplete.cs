@@ -102,8 +102,6 @@ public class StageComplete : MonoBehaviour
         Time.timeScale = 1;
         Carlock.SetActive(false);
 
-        StartCoroutine(stopController());
-
     }
 
     // Update is called once per frame

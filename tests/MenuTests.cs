@@ -66,6 +66,19 @@ public class MenuTests : Play
         Assert.Equal(10, StageComplete.CheckStage);
         Assert.Equal(0, CarControll.CarCounter);
         Assert.Equal(3, Player.Scene);
+
+        PlayerPrefs.SetInt("S1", 1);
+        PlayerPrefs.SetInt("S8", 1);
+        PlayerPrefs.SetInt("S9", 1);
+        foreach (var stage in new[] { "Stage2", "Stage9" })
+        {
+            StageComplete.CheckParker = 2;
+            Run("load 0", "click MenuManager." + stage);
+            Assert.Equal(0, StageComplete.CheckParker);
+        }
+        CarControll.CarCounter = 3;
+        Run("load 0", "click MenuManager.Stage10");
+        Assert.Equal(0, CarControll.CarCounter);
     }
 
     [Fact]

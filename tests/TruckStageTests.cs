@@ -142,6 +142,11 @@ public class TruckStageTests : Play
         StageComplete.CheckStage = 14;
         CarControll.CarCounter = 0;
         Run("load 3", "enter CarControll Car", "enter CarControll Car06");
+        Assert.Equal(14, StageComplete.CheckStage);
+        Assert.False(Shown("MainCanvas"));
+        Run("enter CarControll Car02");
+        Assert.True(Shown("CarParker2"));
+        Run("enter CarControll Car03");
         Assert.Equal(0, StageComplete.CheckStage);
         Assert.True(Shown("MainCanvas"));
         Assert.Equal(0, Time.timeScale);
