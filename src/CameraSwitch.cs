@@ -138,13 +138,10 @@ public class CameraSwitch : MonoBehaviour
 			CameraSwitchCounter = 3;
 			Truck.transform.eulerAngles = new Vector3 (0,90,0);
 			Truck.transform.position = new Vector3 (-270f, 0.52f, 32);
-			float b = BlueModal.transform.position.x;
-			float c = BlueModal.transform.position.y;
-			float d = BlueModal.transform.position.z;
-			RBlueCar.transform.position = new Vector3(b,c,d);
-			RBlackCar.transform.position = new Vector3 (BlackModal.transform.position.x, BlackModal.transform.position.y, BlackModal.transform.position.z);
-			RYellowCar.transform.position = new Vector3 (YellowModal.transform.position.x, YellowModal.transform.position.y, YellowModal.transform.position.z);
-			ROringeCar.transform.position = new Vector3 (OringeModal.transform.position.x, OringeModal.transform.position.y, OringeModal.transform.position.z);
+			RBlueCar.transform.position = BlueModal.transform.position;
+			RBlackCar.transform.position = BlackModal.transform.position;
+			RYellowCar.transform.position = YellowModal.transform.position;
+			ROringeCar.transform.position = OringeModal.transform.position;
 			RBlueCar.transform.eulerAngles = new Vector3 (0,-90,0);
 			RBlackCar.transform.eulerAngles = new Vector3 (0,-90,0);
 			RYellowCar.transform.eulerAngles = new Vector3 (0,-90, 0);
@@ -378,13 +375,10 @@ public class CameraSwitch : MonoBehaviour
 			#endregion
 
 			if (TruckCollider.CheckTruckStop == 1) {
-				float b = BlueModal.transform.position.x;
-				float c = BlueModal.transform.position.y;
-				float d = BlueModal.transform.position.z;
-				RBlueCar.transform.position = new Vector3(b,c,d);
-				RBlackCar.transform.position = new Vector3 (BlackModal.transform.position.x, BlackModal.transform.position.y, BlackModal.transform.position.z);
-				RYellowCar.transform.position = new Vector3 (YellowModal.transform.position.x, YellowModal.transform.position.y, YellowModal.transform.position.z);
-				ROringeCar.transform.position = new Vector3 (OringeModal.transform.position.x, OringeModal.transform.position.y, OringeModal.transform.position.z);
+				RBlueCar.transform.position = BlueModal.transform.position;
+				RBlackCar.transform.position = BlackModal.transform.position;
+				RYellowCar.transform.position = YellowModal.transform.position;
+				ROringeCar.transform.position = OringeModal.transform.position;
 				RBlueCar.transform.eulerAngles = new Vector3 (0,-90,0);
 				RBlackCar.transform.eulerAngles = new Vector3 (0,-90,0);
 				RYellowCar.transform.eulerAngles = new Vector3 (0,-90, 0);
