@@ -564,10 +564,6 @@ public class StageComplete : MonoBehaviour
 
             BlueCarrb.isKinematic = false;
 
-            float x1 = BlueCar.transform.position.x;
-            float y1 = BlueCar.transform.position.y;
-            float z1 = BlueCar.transform.position.z;
-            BlueCar.transform.position = new Vector3(x1, y1, z1);
             BlueCar.SetActive(true);
             BlueCar.GetComponent<RCCCarControllerV2>().enabled = true;
             BlueCar.GetComponent<RCCCarCameraConfig>().enabled = true;
